@@ -71,11 +71,11 @@ public class Locking : MonoBehaviour
             }
             else if (locking ==4)
             {
-                unlockingcheck3();
+                unlockingcheck4();
             }
             else if (locking == 5)
             {
-                unlockingcheck4();
+                unlockingcheck5();
             }
         }
     }
@@ -94,28 +94,28 @@ public class Locking : MonoBehaviour
         Debug.Log(thisselectthumb.num + "  " + thisselectthumb.num + "   ");
 
         // Each unlock level destroys its lock overlays in both pickers.
-        if (fillnumber == 1 || fillnumber > 2)
+        if (fillnumber == 1 || fillnumber > 1)
         {
             Destroy(unlocking1[0]);
             Destroy(unlocking2[0]);
             Debug.Log("true");
             locking = 1;
         }
-        if(fillnumber ==2 || fillnumber > 3)
+        if(fillnumber ==2 || fillnumber > 2)
         {
             Debug.Log("true");
             Destroy(unlocking1[1]);
             Destroy(unlocking2[1]);
             locking = 2;
         }
-        if (fillnumber == 3 || fillnumber > 4)
+        if (fillnumber == 3 || fillnumber > 3)
         {
             Debug.Log("true");
             Destroy(unlocking1[2]);
             Destroy(unlocking2[2]);
             locking = 3;
         }
-        if (fillnumber == 4 || fillnumber > 5)
+        if (fillnumber == 4 || fillnumber > 4)
         {
             Destroy(unlocking1[3]);
             Destroy(unlocking2[3]);
@@ -125,8 +125,8 @@ public class Locking : MonoBehaviour
         if(fillnumber == 5 || fillnumber >5)
         {
             Debug.Log("true");
-            Destroy(unlocking1[1]);
-            Destroy(unlocking2[1]);
+            Destroy(unlocking1[4]);
+            Destroy(unlocking2[4]);
             locking = 5;
         }
     }
@@ -156,7 +156,7 @@ public class Locking : MonoBehaviour
     }
     void unlockingcheck3()
     {
-        if (locking == 3 && thisselectthumb.num <= 3 && thisselectthumb.num1 <= 1 )
+        if (locking == 3 && thisselectthumb.num <= 3 && thisselectthumb.num1 <= 3 )
         {
             thisselectthumb.ok2.gameObject.GetComponent<Button>().interactable = true;
         }

@@ -70,7 +70,7 @@ public class CoinsManager : MonoBehaviour
     {
         Debug.Log("COinsAdded  " + coinsToAdd);
         // Once locking is 5, no pack changes anything further. pack1 raises fillnumber by one per
-        // purchase, and pack5 sets locking to 5. coinsToAdd is only logged.
+        // purchase, and pack5 sets locking and fillnumber to 5. coinsToAdd is only logged.
         if (Locking.locking != 5)
         {
             if (purchaseid == "pack1")
@@ -83,6 +83,7 @@ public class CoinsManager : MonoBehaviour
             {
 
                 Locking.locking = 5;
+                Locking.fillnumber = 5;
             }
         }
     }
@@ -115,7 +116,7 @@ public class CoinsManager : MonoBehaviour
             Debug.LogWarning("ads removed");
             Ads_Script.current.HideBanner1();
             Ads_Script.current.HideBanner2();
-            GlobalValues.removeAdsi = 1;    
+            GlobalValues.RemoveAds = 1;    
         }
     }
 }

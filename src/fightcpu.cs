@@ -310,7 +310,7 @@ public class fightcpu : MonoBehaviour
             colide = false;
             colideend = true;
             down = false;
-            thumb2.power = false;
+            thumb2cpu.power = false;
             forTh1.SetActive(false);
             forTh2.SetActive(false);
         }
@@ -366,7 +366,7 @@ public class fightcpu : MonoBehaviour
         thumb22.GetComponent<Collider2D>().offset = new Vector2(-39.4f, 121.0f);
         colide1 = false;
         colideend1 = true;
-        thumb1.power = false;
+        thymb1cpu.power = false;
         forTh2.SetActive(false);
         forTh1.SetActive(false);
 
@@ -429,7 +429,7 @@ public class fightcpu : MonoBehaviour
             dwn = false;
             colide1 = false;
             colideend1 = true;
-            thumb1.power = false;
+            thymb1cpu.power = false;
             forTh2.SetActive(false);
             forTh1.SetActive(false);
 
@@ -462,7 +462,7 @@ public class fightcpu : MonoBehaviour
             colideend = true;
             down = false;
             dwnchek = 0;
-            thumb2.power = false;
+            thumb2cpu.power = false;
             forTh1.SetActive(false);
             forTh2.SetActive(false);
         }
@@ -559,7 +559,7 @@ public class fightcpu : MonoBehaviour
             colideend = true;
             dwnchek = 0;
             down = false;
-            thumb2.power = false;
+            thumb2cpu.power = false;
         }
     }
     void up222()
@@ -577,7 +577,7 @@ public class fightcpu : MonoBehaviour
             dwn = false;
             colide1 = false;
             colideend1 = true;
-            thumb1.power = false;
+            thymb1cpu.power = false;
         }
     }
 

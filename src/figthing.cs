@@ -82,16 +82,16 @@ public class figthing : MonoBehaviour
     {
             // fightcpu.coinamount is used directly as a fill fraction, so 1 shows a full coin.
             coin.GetComponent<Image>().fillAmount = fightcpu.coinamount;
+            if (fightcpu.coinamount == 1)
+            {
+                thumbunlock.SetActive(true);
+            }
 
             faces[selectthumb.ativecheck - 1].SetActive(true);
             faces2[selectthumb.ativecheck1 - 1].SetActive(true);
     }
     private void Update()
     {
-        if (fightcpu.coinamount == 1)
-        {
-            thumbunlock.SetActive(true);
-        }
         redbarfill1();
         redbarfill2();
         nofight();

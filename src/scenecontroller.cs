@@ -39,6 +39,7 @@ public class scenecontroller : MonoBehaviour
     }
     private void Update()
     {
+        back();
     }
 
     
@@ -91,7 +92,7 @@ public class scenecontroller : MonoBehaviour
     }
     public void RewardVideoAd()
     {
-
+        fightcpu.coinamount = Mathf.Min(fightcpu.coinamount + 0.2f, 1);
     }
 
     public void ShowVideoAd()
