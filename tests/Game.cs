@@ -63,6 +63,16 @@ static class Game
         Run(mode, "2", mode == "fighting" ? "Ok1" : "OK", "110");
     }
 
+    // Repeats a pin, as a person keeps trying, until the round ends (the thumbs are hidden).
+    public static bool PinUntilTheRoundEnds(params string[] pin)
+    {
+        for (int i = 0; i < 10 && Shown("thumb11"); i++)
+        {
+            Run(pin);
+        }
+        return !Shown("thumb11");
+    }
+
     public static int Scene
     {
         get { return SceneManager.GetActiveScene().buildIndex; }

@@ -159,24 +159,18 @@ public class JobTests
         Game.Run("25");
         Assert.Equal(0.5f, Game.Fill("powerbar1"), 3);
         Game.Run("untouch thumb1 thumb2", "upthunmb2", "50");
-        Assert.True(PinUntilTheRoundEnds());
+        Assert.True(Game.PinUntilTheRoundEnds(PinThumb1));
         Assert.Equal("win1st", Game.Sprite("sedwin1"));
         Assert.False(Game.Shown("gameoverp"));
         Game.Run("200");
         Assert.True(Game.Shown("thumb11") && Game.Shown("thumb22"));
-        Assert.True(PinUntilTheRoundEnds());
+        Assert.True(Game.PinUntilTheRoundEnds(PinThumb1));
         Assert.Equal("win1st", Game.Sprite("sedwin2"));
         Assert.True(Game.Shown("gameoverp") && Game.Shown("wining"));
     }
 
-    static bool PinUntilTheRoundEnds()
-    {
-        for (int i = 0; i < 5 && Game.Shown("thumb11"); i++)
-        {
-            Game.Run("downthumb2", "enter thumb2", "touch thumb1 thumb2", "50", "untouch thumb1 thumb2", "upthunmb2", "50");
-        }
-        return !Game.Shown("thumb11");
-    }
+    // Player 2 presses on thumb 1 until thumb 2's stamina runs out, then lets go.
+    static readonly string[] PinThumb1 = { "downthumb2", "enter thumb2", "touch thumb1 thumb2", "50", "untouch thumb1 thumb2", "upthunmb2", "50" };
 
     [Fact]
     public void TheCpuPlaysByItselfAndAWonMatchAddsACoinStep()

@@ -6,14 +6,10 @@ using Xunit;
 // The rules the jobs rest on: unlock levels, the CPU fight's pins and coin, purchases and ads.
 public class FightCpuRules
 {
-    // Presses, pins the CPU thumb and lets go, until the round ends (the thumbs are hidden).
+    // Presses, pins the CPU thumb and lets go, until the round ends.
     public static bool WinTheRound()
     {
-        for (int i = 0; i < 10 && Game.Shown("thumb11"); i++)
-        {
-            Game.Run("downthumb1", "enter thumb1", "touch thumb2 thumb1", "60", "untouch thumb2 thumb1", "upthumb1", "60");
-        }
-        return !Game.Shown("thumb11");
+        return Game.PinUntilTheRoundEnds("downthumb1", "enter thumb1", "touch thumb2 thumb1", "60", "untouch thumb2 thumb1", "upthumb1", "60");
     }
 
     [Fact]
