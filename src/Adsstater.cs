@@ -10,7 +10,7 @@ class Adsstater  : MonoBehaviour
     /// Prefab spawned once and kept alive across scene loads by DontDestroyOnLoad.
     /// </summary>
     public GameObject instance;
-    bool first;
+    static bool first;
     void Awake()
     {
         if (first == false)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
@@ -18,6 +19,7 @@ static class Game
         Store.pays = false;
         UnityEngine.Random.InitState(7);
         homescripte.count = 0;
+        typeof(Adsstater).GetField("first", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, false);
         selectthumb.ativecheck = selectthumb.ativecheck1 = selectthumb.ativecheck2 = 0;
         thumb1.power = thumb2.power = thymb1cpu.power = thumb2cpu.power = false;
         saved?.Invoke();

@@ -18,6 +18,8 @@ public class JobTests
         Assert.Equal(0, Game.Scene);
         Game.Run("1");
         Assert.Equal(1, Game.Scene);
+        Game.Run("key Escape", "2", "110");
+        Assert.Equal(1, Game.Scene);
         Game.Run("fighting", "1");
         Assert.Single(Engine.Objects, o => o.name == "ads(Clone)");
     }
