@@ -118,14 +118,7 @@ public static class Program
             MethodInfo info = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
             if (info != null && info.GetParameters().Length == 0)
             {
-                try
-                {
-                    info.Invoke(script, null);
-                }
-                catch (TargetInvocationException e)
-                {
-                    Debug.Log(e.InnerException.GetType().Name + " in " + method + ": " + e.InnerException.Message);
-                }
+                Engine.Call(script, method);
                 return true;
             }
         }
