@@ -191,46 +191,33 @@ public class selectthumb : MonoBehaviour
     /// </summary>
     public static int ativecheck;
 
-    private bool ativeone;
-    private bool ativeonep12;
-    private bool ativeonep13;
-    private bool ativeonep14;
-    private bool ativeonep15;
-    private bool ativeonep16;
-
     /// <summary>
     /// If several markers are active, the highest index wins because later checks overwrite earlier
     /// ones.
     /// </summary>
     private void check()
     {
-        ativeone = select[0].activeSelf;
-        if (ativeone == true)
+        if (select[0].activeSelf)
         {
             ativecheck = 1;
         }
-        ativeonep12 = select[1].activeSelf;
-        if (ativeonep12 == true)
+        if (select[1].activeSelf)
         {
             ativecheck = 2;
         }
-        ativeonep13 = select[2].activeSelf;
-        if (ativeonep13 == true)
+        if (select[2].activeSelf)
         {
             ativecheck = 3;
         }
-        ativeonep14 = select[3].activeSelf;
-        if (ativeonep14 == true)
+        if (select[3].activeSelf)
         {
             ativecheck = 4;
         }
-        ativeonep15 = select[4].activeSelf;
-        if (ativeonep15 == true)
+        if (select[4].activeSelf)
         {
             ativecheck = 5;
         }
-        ativeonep16 = select[5].activeSelf;
-        if (ativeonep16 == true)
+        if (select[5].activeSelf)
         {
             ativecheck = 6;
         }
@@ -239,45 +226,32 @@ public class selectthumb : MonoBehaviour
 
     public static int ativecheck1;
 
-    private bool ativeone1;
-    private bool ativeonep22;
-    private bool ativeonep23;
-    private bool ativeonep24;
-    private bool ativeonep25;
-    private bool ativeonep26;
-
     /// <summary>
     /// Same scan as check, over select1 into ativecheck1.
     /// </summary>
     private void check1()
     {
-        ativeone1 = select1[0].activeSelf;
-        if (ativeone1 == true)
+        if (select1[0].activeSelf)
         {
             ativecheck1 = 1;
         }
-        ativeonep22 = select1[1].activeSelf;
-        if (ativeonep22 == true)
+        if (select1[1].activeSelf)
         {
             ativecheck1 = 2;
         }
-        ativeonep23 = select1[2].activeSelf;
-        if (ativeonep23 == true)
+        if (select1[2].activeSelf)
         {
             ativecheck1 = 3;
         }
-        ativeonep24 = select1[3].activeSelf;
-        if (ativeonep24 == true)
+        if (select1[3].activeSelf)
         {
             ativecheck1 = 4;
         }
-        ativeonep25 = select1[4].activeSelf;
-        if (ativeonep25 == true)
+        if (select1[4].activeSelf)
         {
             ativecheck1 = 5;
         }
-        ativeonep26 = select1[5].activeSelf;
-        if (ativeonep26 == true)
+        if (select1[5].activeSelf)
         {
             ativecheck1 = 6;
         }
@@ -285,46 +259,33 @@ public class selectthumb : MonoBehaviour
     }
 
     public static int ativecheck2;
-    
-    private bool ativeone2;
-    private bool ativeonep32;
-    private bool ativeonep33;
-    private bool ativeonep34;
-    private bool ativeonep35;
-    private bool ativeonep36;
 
     /// <summary>
     /// Same scan as check, over selectcpu into ativecheck2.
     /// </summary>
     private void check2()
     {
-        ativeone2 = selectcpu[0].activeSelf;
-        if (ativeone2 == true)
+        if (selectcpu[0].activeSelf)
         {
             ativecheck2 = 1;
         }
-        ativeonep32 = selectcpu[1].activeSelf;
-        if (ativeonep32 == true)
+        if (selectcpu[1].activeSelf)
         {
             ativecheck2 = 2;
         }
-        ativeonep33 = selectcpu[2].activeSelf;
-        if (ativeonep33 == true)
+        if (selectcpu[2].activeSelf)
         {
             ativecheck2 = 3;
         }
-        ativeonep34 = selectcpu[3].activeSelf;
-        if (ativeonep34 == true)
+        if (selectcpu[3].activeSelf)
         {
             ativecheck2 = 4;
         }
-        ativeonep35 = selectcpu[4].activeSelf;
-        if (ativeonep35 == true)
+        if (selectcpu[4].activeSelf)
         {
             ativecheck2 = 5;
         }
-        ativeonep36 = selectcpu[5].activeSelf;
-        if (ativeonep36 == true)
+        if (selectcpu[5].activeSelf)
         {
             ativecheck2 = 6;
         }
