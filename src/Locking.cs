@@ -59,11 +59,11 @@ public class Locking : MonoBehaviour
             thisselectthumb.ok2.gameObject.GetComponent<Button>().interactable = false;
             if (locking == 1)
             {
-                unlockingcheck();
+                unlockingcheck1();
             }
             else if (locking == 2)
             {
-                unlockingcheck1();
+                unlockingcheck2();
             }
             else if (locking ==3)
             {
@@ -130,7 +130,7 @@ public class Locking : MonoBehaviour
             locking = 5;
         }
     }
-    void unlockingcheck()
+    void unlockingcheck1()
     {
         if (locking == 1 && thisselectthumb.num <= 1 && thisselectthumb.num1 <= 1)
         {
@@ -142,7 +142,7 @@ public class Locking : MonoBehaviour
         }
 
     }
-    void unlockingcheck1()
+    void unlockingcheck2()
     {
         if (locking == 2 && thisselectthumb.num <= 2 && thisselectthumb.num1 <= 2)
         {
