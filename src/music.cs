@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class music : MonoBehaviour
 {
-    private bool musicon;
+    private bool musicoff;
 
 
     private void Start()
@@ -17,15 +17,15 @@ public class music : MonoBehaviour
     }
     public void musicplay()
     {
-        if (musicon)
+        if (musicoff)
         {
             gameObject.SetActive(true);
-            musicon = false;
+            musicoff = false;
         }
         else
         {
             gameObject.SetActive(false);
-            musicon = true;
+            musicoff = true;
         }
     }
 }
