@@ -157,7 +157,7 @@ public class selectthumb : MonoBehaviour
     //2p
     public void Ok1()
     {
-        Invoke("nextscne", 2f);
+        Invoke("nextscene2p", 2f);
     }
     /// <summary>
     /// Hides the current marker before rolling, so at most one CPU marker is active.
@@ -181,7 +181,7 @@ public class selectthumb : MonoBehaviour
         SceneManager.LoadScene(4);
     }
 
-    private void nextscne()
+    private void nextscene2p()
     {
         SceneManager.LoadScene(3);
     }
