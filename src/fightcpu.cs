@@ -74,7 +74,7 @@ public class fightcpu : MonoBehaviour
     bool check1;
     bool check2;
     public GameObject thumbunlock;
-    bool start;
+    bool roundover;
 
     // Start is called before the first frame update
     void Start()
@@ -103,9 +103,9 @@ public class fightcpu : MonoBehaviour
         nofight();
         up222();
         up();
-        // start is set while a round result shows, freezing CPU moves until reload or reload1
+        // roundover is set while a round result shows, freezing CPU moves until reload or reload1
         // clears it.
-        if (!start)
+        if (!roundover)
         {
             // While the player's thumb is down and touching, actions 5, -1, -3 or 0 make the CPU
             // strike back after 0.3 s; test blocks repeats until attack runs.
@@ -155,7 +155,7 @@ public class fightcpu : MonoBehaviour
         //up win back
         if (thisthumb1.powerbar.GetComponent<Image>().fillAmount == 0 && check1 == false && winp2end == 0)
         {
-            start = true;
+            roundover = true;
             winp2end = 1;
             check1 = true;
             firstwin2.GetComponent<Image>().sprite = win1st;
@@ -173,7 +173,7 @@ public class fightcpu : MonoBehaviour
         }
         if (thisthumb2.powerbar.GetComponent<Image>().fillAmount == 0 && check2 == false && winp1end == 0)
         {
-            start = true;
+            roundover = true;
             winp1end = 1;
             check2 = true;
             firstwin1.GetComponent<Image>().sprite = win1st;
@@ -605,7 +605,7 @@ public class fightcpu : MonoBehaviour
         faces2[selectthumb.ativecheck2 - 1].SetActive(true);
         // Clearing check2 lets the next zero bar count as the second result.
         check2 = false;
-        start = false;
+        roundover = false;
     }
 
     void reload1()
@@ -627,6 +627,6 @@ public class fightcpu : MonoBehaviour
         faces[selectthumb.ativecheck - 1].SetActive(true);
         faces2[selectthumb.ativecheck2 - 1].SetActive(true);
         check1 = false;
-        start = false;
+        roundover = false;
     }
 }
