@@ -101,8 +101,8 @@ public class fightcpu : MonoBehaviour
         redbarfill1();
         redbarfill2();
         nofight();
-        up222();
-        up();
+        tiredthumb2();
+        tiredthumb1();
         // roundover is set while a round result shows, freezing CPU moves until reload or reload1
         // clears it.
         if (!roundover)
@@ -542,9 +542,10 @@ public class fightcpu : MonoBehaviour
     }
 
     /// <summary>
-    /// Raises the player thumb when the CPU bar is empty.
+    /// Raises the player thumb when its stamina, redbar2, is empty; tiredthumb2 does the same for
+    /// the CPU thumb and redbar1.
     /// </summary>
-    void up()
+    void tiredthumb1()
     {
         if (redbar2.GetComponent<Image>().fillAmount == 0)
         {
@@ -562,7 +563,7 @@ public class fightcpu : MonoBehaviour
             thumb2cpu.power = false;
         }
     }
-    void up222()
+    void tiredthumb2()
     {
         if (redbar1.GetComponent<Image>().fillAmount == 0)
         {
