@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job (J1-J13 of DESIGN.md), played through player/'s scenes and commands.
+// One test a job, played through player/'s scenes and commands.
 public class JobTests
 {
     [Fact]
